@@ -1,0 +1,33 @@
+using Rg.Plugins.Popup.Pages;
+using Rg.Plugins.Popup.Services;
+using System;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Flashy3.Views
+{
+	[XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class SpotterImageZoomed : PopupPage
+	{
+        /// <summary>
+        /// The string is a blob name, not a binding context; it is turned into a signed URI for the
+        /// image.
+        /// </summary>
+        public SpotterImageZoomed(String bindingContext)
+        {
+			InitializeComponent();
+
+			Helpers.CloudClass cloudClass = new Helpers.CloudClass();
+
+			myImage.Source = cloudClass.GetBlobSasUri(bindingContext); 
+		}
+
+        /// <summary>
+        /// Pops the top popup with animation, which closes this page.
+        /// </summary>
+        private async void SfButton_Clicked(object sender, EventArgs e)
+        {
+			await PopupNavigation.Instance.PopAsync(true);
+		}
+    }
+}
