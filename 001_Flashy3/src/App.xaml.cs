@@ -1,17 +1,55 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using FFImageLoading.Forms;
+using Flashy3.DAL;
 using Xamarin.CommunityToolkit.Effects;
 using Xamarin.Forms;
 using Xamarin.Forms.StyleSheets;
 using Xamarin.Forms.Xaml;
 using XF.Material.Forms.UI;
+using Xamarin.Essentials;
 
 namespace Flashy3
 {
     public partial class App : Application
     {
+        static FlashyDatabase database;
+
+        /// <summary>
+        /// The annotations database in the app's data folder, opened on first use so that
+        /// starting the app costs nothing until the Inking zone or Explore needs it.
+        /// </summary>
+        public static FlashyDatabase Database
+        {
+            get
+            {
+                if (database == null)
+                {
+                    database = new FlashyDatabase(Path.Combine(FileSystem.AppDataDirectory, "Flashy3.db3"));
+                }
+                return database;
+            }
+        }
+
+        public App()
+        {
+            InitializeComponent();
+
+            MainPage = new AppShell();
+        }
+
+        /// <summary>
+        /// Marks the launch in secure storage: "yes" on the very first launch, when nothing is
+        /// stored yet, and "no" on every later one, so Home shows the welcome popup only once.
+        /// </summary>
+        protected override async void OnStart()
+        {
+            var firstLaunch = await SecureStorage.GetAsync("firstlaunch");
+            await SecureStorage.SetAsync("firstlaunch", firstLaunch == null ? "yes" : "no");
+        }
+
         private void InitializeComponent()
         {
             var resources = new ResourceDictionary();

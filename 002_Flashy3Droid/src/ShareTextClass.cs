@@ -5,7 +5,6 @@ using Flashy3.Interfaces;
 using Plugin.CurrentActivity;
 using Xamarin.Forms;
 using static Android.OS.Build;
-using static Android.Provider.DocumentsContract;
 
 namespace Flashy3.Droid
 {

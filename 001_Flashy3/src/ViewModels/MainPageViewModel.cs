@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using Microsoft.AppCenter.Crashes;
 
 using Xamarin.Forms;
 using Xamarin.Essentials;

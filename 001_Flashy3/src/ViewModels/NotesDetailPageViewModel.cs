@@ -13,7 +13,6 @@ using Flashy3.MyData;
 using Newtonsoft.Json;
 using Xamarin.Essentials;
 using Xamarin.Forms;
-using Fonts = XF.Material.Forms.Resources.MaterialFonts;
 
 namespace Flashy3.ViewModels
 {

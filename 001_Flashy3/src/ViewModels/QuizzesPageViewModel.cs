@@ -1,7 +1,6 @@
 using System;
 using Flashy3.Helpers;
 using Flashy3.Models;
-using Microsoft.AppCenter.Analytics;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 

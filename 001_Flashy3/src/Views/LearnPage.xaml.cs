@@ -1,8 +1,6 @@
-using Flashy3.Services;
 using Plugin.Toast;
 using System;
 using System.Linq;
-using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -2,7 +2,6 @@ using Azure.Storage.Blobs;
 using Azure.Storage.Blobs.Models;
 using Flashy3.Models;
 using Syncfusion.SfImageEditor.XForms;
-using Syncfusion.SfListView.XForms;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,4 +1,3 @@
-using Flashy3.Services;
 using System;
 using System.Collections.Generic;
 using Xamarin.Forms;

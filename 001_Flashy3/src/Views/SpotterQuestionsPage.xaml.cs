@@ -1,7 +1,5 @@
 using FFImageLoading.Forms;
-using Flashy3.Methods;
 using Flashy3.ViewModels;
-using Rg.Plugins.Popup.Extensions;
 using Rg.Plugins.Popup.Pages;
 using Syncfusion.SfRotator.XForms;
 using System;

@@ -1,6 +1,4 @@
 using Xamarin.CommunityToolkit.Effects;
-using Xamarin.CommunityToolkit.Helpers;
-using Xamarin.CommunityToolkit.Markup;
 using Xamarin.CommunityToolkit.UI.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

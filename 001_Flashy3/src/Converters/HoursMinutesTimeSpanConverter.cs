@@ -1,0 +1,22 @@
+using System;
+using System.Globalization;
+using Xamarin.Forms;
+
+namespace Flashy3.Converters
+{
+    /// <summary>
+    /// Shows a TimeSpan as its hours and minutes ("hh:mm"), and reads such text back.
+    /// </summary>
+    public class HoursMinutesTimeSpanConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            return ((TimeSpan)value).ToString(@"hh\:mm", culture);
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            return TimeSpan.ParseExact((string)value, @"hh\:mm", culture);
+        }
+    }
+}
