@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net.Http;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 
@@ -16,6 +17,7 @@ namespace Android.StandIn
     public static class Pages
     {
         static readonly List<Page> popups = new List<Page>();
+        static readonly HttpClient http = new HttpClient();
         static Page onScreen;
 
         /// <summary>The page on top: the last popup, else the Shell's current page, or the app's main page when it is no Shell.</summary>
@@ -113,6 +115,7 @@ namespace Android.StandIn
                 if (page == Current)
                     ShowCurrent();
             };
+            application.DescendantAdded += (sender, e) => Browse(e.Element as WebView);
             application.SendStart();
             var main = application.MainPage;
             main.IsPlatformEnabled = true;
@@ -128,6 +131,28 @@ namespace Android.StandIn
                 };
                 CreateTabPage(shell);
             }
+        }
+
+        /// <summary>
+        /// Loads a WebView's URL source as the Android WebView renderer does: sends Navigating,
+        /// fetches the URL over HTTP, then sends Navigated with how the load went.
+        /// </summary>
+        static async void Browse(WebView web)
+        {
+            if (!(web?.Source is UrlWebViewSource source))
+                return;
+            ((IWebViewController)web).SendNavigating(new WebNavigatingEventArgs(WebNavigationEvent.NewPage, source, source.Url));
+            var result = WebNavigationResult.Failure;
+            try
+            {
+                using (var response = await http.GetAsync(source.Url))
+                    if (response.IsSuccessStatusCode)
+                        result = WebNavigationResult.Success;
+            }
+            catch (HttpRequestException)
+            {
+            }
+            ((IWebViewController)web).SendNavigated(new WebNavigatedEventArgs(WebNavigationEvent.NewPage, source, source.Url, result));
         }
 
         static void CreateTabPage(Shell shell)
