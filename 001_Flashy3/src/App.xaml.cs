@@ -42,7 +42,7 @@ namespace Flashy3
 
         /// <summary>
         /// Marks the launch in secure storage: "yes" on the very first launch, when nothing is
-        /// stored yet, and "no" on every later one, so Home shows the welcome popup only once.
+        /// stored yet, and "no" on every later one, so Home shows the welcome popup on the first launch only.
         /// </summary>
         protected override async void OnStart()
         {

@@ -22,7 +22,7 @@ namespace Flashy3.Tests
             var list = WaitFor(() => Current as VideoTutorials, p => p != null);
             DeviceState.Network = NetworkAccess.None;
             Select(v => v == Videos.videoTutorialsList[2]);
-            WaitForLine("[alert] You need an internet connection to stream the video tutorials: Error: No Internet Connection [Ok]");
+            WaitForLine("[alert] Error: No Internet Connection: You need an internet connection to stream the video tutorials [Ok]");
             Input("Ok");
             Assert.Same(list, Current);
             DeviceState.Network = NetworkAccess.Internet;

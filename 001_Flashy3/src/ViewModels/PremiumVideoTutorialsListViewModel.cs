@@ -41,9 +41,7 @@ namespace Flashy3.ViewModels
 				}
 				else
 				{
-					// Acr Alert takes the message first and then the title, so here the error
-					// label is shown as the message.
-					UserDialogs.Instance.Alert("Error: No Internet Connection", "You need an internet connection to stream the video tutorials", "Ok");
+					UserDialogs.Instance.Alert("You need an internet connection to stream the video tutorials", "Error: No Internet Connection", "Ok");
 				}
 
 				selected = null;
