@@ -16,7 +16,7 @@ namespace Flashy3.Converters
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            return TimeSpan.ParseExact((string)value, @"hh\:mm", culture);
+            throw new NotImplementedException();
         }
     }
 }
