@@ -5,7 +5,7 @@ using Xamarin.Forms;
 namespace Flashy3.Converters
 {
     /// <summary>
-    /// Shows a TimeSpan as its hours and minutes ("hh:mm"), and reads such text back.
+    /// Shows a TimeSpan as its hours and minutes ("hh:mm").
     /// </summary>
     public class HoursMinutesTimeSpanConverter : IValueConverter
     {
