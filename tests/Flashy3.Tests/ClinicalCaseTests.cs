@@ -57,6 +57,16 @@ namespace Flashy3.Tests
             WaitFor(() => Current, p => p is LearnPage);
         }
 
+        [Fact]
+        public void ACaseThatCannotBeDownloadedIsReported()
+        {
+            LinksRefused();
+            Open("Clinical Cases");
+            Click("Case No. 1: Chest Pain");
+            WaitForLine("[alert] Error: ");
+            Assert.False(Find<Button>(match: b => b.Text == "Submit").IsEnabled);
+        }
+
         /// <summary>Opens case 1 from Explore and waits until Submit is enabled (the questions have loaded).</summary>
         void Start()
         {

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using Android.StandIn;
+using Flashy3.Helpers;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xunit;
@@ -24,8 +25,13 @@ namespace Flashy3.Tests
             DeviceState.Folder = Path.Combine(Path.GetTempPath(), "flashy3-test-" + Guid.NewGuid().ToString("N"));
             DeviceState.Network = NetworkAccess.Internet;
             DeviceState.StorageWrite = PermissionStatus.Granted;
+            CloudClass.ConnectionString = "UseDevelopmentStorage=true";
             AppLauncher.Start();
         }
+
+        /// <summary>Has the app sign its blob links with a wrong key, so the blob server refuses them as it does an expired link.</summary>
+        protected static void LinksRefused() => CloudClass.ConnectionString =
+            "DefaultEndpointsProtocol=http;AccountName=devstoreaccount1;AccountKey=a2V5;BlobEndpoint=http://127.0.0.1:10000/devstoreaccount1";
 
         /// <summary>One line of device input: a route, a dialog's button, or an empty line (Back).</summary>
         protected static void Input(string line) => Pages.Input(line);

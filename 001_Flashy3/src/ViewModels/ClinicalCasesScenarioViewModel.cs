@@ -11,6 +11,7 @@ using Flashy3.Views;
 using Flashy3.Helpers;
 using Flashy3.Models;
 using Xamarin.Essentials;
+using Acr.UserDialogs;
 
 namespace Flashy3.ViewModels
 {
@@ -151,28 +152,50 @@ namespace Flashy3.ViewModels
         }
         /// <summary>
         /// Async void: the title is set at once while the questions arrive later, so SubsectionList
-        /// is null until the download finishes.
+        /// is null until the download finishes. A failed download or parse is reported in an alert
+        /// and leaves the buttons disabled.
         /// </summary>
         public async void LoadClinicalCaseOne()
         {
-            string e = await ReadFully("clinicalcase1.json");
-            var hello = JsonConvert.DeserializeObject<List<ClinicalCaseModel>>(e);
-            SubsectionList = hello;
-            IsButtonEnabled = true;
+            try
+            {
+                string e = await ReadFully("clinicalcase1.json");
+                var hello = JsonConvert.DeserializeObject<List<ClinicalCaseModel>>(e);
+                SubsectionList = hello;
+                IsButtonEnabled = true;
+            }
+            catch (Exception ex)
+            {
+                UserDialogs.Instance.Alert(ex.Message, "Error", "Ok");
+            }
         }
         public async void LoadClinicalCaseTwo()
         {
-            string e = await ReadFully("clinicalcase2.json");
-            var hello = JsonConvert.DeserializeObject<List<ClinicalCaseModel>>(e);
-            SubsectionList = hello;
-            IsButtonEnabled = true;
+            try
+            {
+                string e = await ReadFully("clinicalcase2.json");
+                var hello = JsonConvert.DeserializeObject<List<ClinicalCaseModel>>(e);
+                SubsectionList = hello;
+                IsButtonEnabled = true;
+            }
+            catch (Exception ex)
+            {
+                UserDialogs.Instance.Alert(ex.Message, "Error", "Ok");
+            }
         }
         public async void LoadClinicalCaseThree()
         {
-            string e = await ReadFully("clinicalcase3.json");
-            var hello = JsonConvert.DeserializeObject<List<ClinicalCaseModel>>(e);
-            SubsectionList = hello;
-            IsButtonEnabled = true;
+            try
+            {
+                string e = await ReadFully("clinicalcase3.json");
+                var hello = JsonConvert.DeserializeObject<List<ClinicalCaseModel>>(e);
+                SubsectionList = hello;
+                IsButtonEnabled = true;
+            }
+            catch (Exception ex)
+            {
+                UserDialogs.Instance.Alert(ex.Message, "Error", "Ok");
+            }
         }
         //Stuff for Azure
 
