@@ -136,6 +136,15 @@ namespace Flashy3.Tests
             Answer("Diagram");
             WaitForLine("[alert] Error: No Internet Connection: ");
             Assert.Single(Screen.Lines, l => l.StartsWith("[share]"));
+            Input("Ok");
+
+            DeviceState.Network = NetworkAccess.Internet;
+            LinksRefused();
+            Open("thorax01");
+            Tool("Share");
+            Answer("Diagram");
+            WaitForLine("[alert] Error: Download Failed: ");
+            Assert.Single(Screen.Lines, l => l.StartsWith("[share]"));
         }
 
         [Fact]

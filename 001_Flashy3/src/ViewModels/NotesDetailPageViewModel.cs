@@ -282,9 +282,18 @@ namespace Flashy3.ViewModels
 					// the previous diagram.
 					string fileName = "tga.jpg";
 					string localFilename = Path.Combine(FileSystem.CacheDirectory, fileName);
-					using (var wc = new System.Net.WebClient())
+					try
 					{
-						await wc.DownloadFileTaskAsync(new Uri(ImageString), localFilename);
+						using (var wc = new System.Net.WebClient())
+						{
+							await wc.DownloadFileTaskAsync(new Uri(ImageString), localFilename);
+						}
+					}
+					catch (Exception ex)
+					{
+						// A failed download (a timeout, an expired link) is reported and nothing is shared.
+						UserDialogs.Instance.Alert(ex.Message, "Error: Download Failed", "Ok");
+						return;
 					}
 
 					// Title here is the inherited Title property, not the subsection's Title1.
@@ -397,14 +406,14 @@ namespace Flashy3.ViewModels
 
 
 		/// <summary>
-		/// Sets the heart icon by checking whether the raw file text contains the Id. This is a
-		/// substring test, so it can also match text found inside another entry.
+		/// Sets the heart icon by checking whether the favourites file holds a subsection with this
+		/// Id, matched whole as the favourites toggle matches it.
 		/// </summary>
 		public void LoadFaves()
 		{
 			if (System.IO.File.Exists(FileSystem.AppDataDirectory + "/favourites.json"))
 			{
-				if (System.IO.File.ReadAllText(FileSystem.AppDataDirectory + "/favourites.json").Contains(Id))
+				if (JsonConvert.DeserializeObject<ObservableCollection<SubsectionModel>>(System.IO.File.ReadAllText(FileSystem.AppDataDirectory + "/favourites.json")).Any(i => i.Id == Id))
 				{
 					FavesImageSource = "favesyes.png";
 
