@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
+using Acr.UserDialogs;
 using Flashy3.Helpers;
 using Flashy3.Interfaces;
 using Flashy3.Models;
@@ -36,12 +38,22 @@ namespace Flashy3.ViewModels
 				PdfDocumentStream = myPDFQuiz.QuizAssetString;
 
 				CloudClass cloudClassObj = new CloudClass();
-				// The download runs synchronously inside the setter, so IsBusy goes true and false
-				// again before any binding can show it.
-				Stream myproperPdfStream = DownloadPdfStream(cloudClassObj.GetBlobSasUri(PdfDocumentStream));
-				PdfDocumentStreamProper = myproperPdfStream;
+				// The download is awaited, so navigation is not held up; IsBusy stays true until it
+				// ends, and a failed download is reported instead of crashing the page.
+				Device.BeginInvokeOnMainThread(async () =>
+				{
+					try
+					{
+						Stream myproperPdfStream = await DownloadPdfStream(cloudClassObj.GetBlobSasUri(PdfDocumentStream));
+						PdfDocumentStreamProper = myproperPdfStream;
+					}
+					catch (Exception ex)
+					{
+						UserDialogs.Instance.Alert(ex.Message, "Error: Download Failed", "Ok");
+					}
 
-				IsBusy = false;
+					IsBusy = false;
+				});
 			}
 		}
 		
@@ -49,11 +61,11 @@ namespace Flashy3.ViewModels
 		/// Returns the open network stream; it is never disposed here, so the viewer bound to
 		/// PdfDocumentStreamProper holds it.
 		/// </summary>
-		private Stream DownloadPdfStream(String URL)
+		private async Task<Stream> DownloadPdfStream(String URL)
 		{
 			System.Net.WebClient wc = new System.Net.WebClient();
 			Uri url = new Uri(URL);
-			return wc.OpenRead(url);
+			return await wc.OpenReadTaskAsync(url);
 		}
 
 		private string _PageTitle;
