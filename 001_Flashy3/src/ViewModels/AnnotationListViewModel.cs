@@ -70,6 +70,8 @@ namespace Flashy3.ViewModels
         }
         public AnnotationListViewModel()
         {
+            // Starts empty, so delete and share find no item until the first load completes.
+            obsCollection = new ObservableCollection<UserFlashyStructure>();
             // Loads once at construction; the appearing command reloads so items saved on other
             // pages show up when returning.
             CallRefresh();
@@ -85,7 +87,7 @@ namespace Flashy3.ViewModels
 
         }
         /// <summary>
-        /// Async void, so the constructor does not wait for it and obsCollection stays null until
+        /// Async void, so the constructor does not wait for it and obsCollection stays empty until
         /// the query completes.
         /// </summary>
         private async void CallRefresh()

@@ -63,12 +63,15 @@ namespace Flashy3.ViewModels
             var assembly = Assembly.GetExecutingAssembly();
             var resourceName = "Flashy3.MyData.MyInkingTemplates.json";
             // The resource name is the default namespace plus folder and file name; renaming the
-            // file or folder makes this stream null and the reader below throws.
+            // file or folder makes this stream null and the reader below throws. Disposing the
+            // reader also closes the stream.
             var settingstream = assembly.GetManifestResourceStream(resourceName);
 
-            var reader = new StreamReader(settingstream);
-            string json = reader.ReadToEnd();
-            obsCollection = JsonConvert.DeserializeObject<ObservableCollection<InkingTemplatesModel>>(json);
+            using (var reader = new StreamReader(settingstream))
+            {
+                string json = reader.ReadToEnd();
+                obsCollection = JsonConvert.DeserializeObject<ObservableCollection<InkingTemplatesModel>>(json);
+            }
 
         }
         public async void DownloadImageForUserEvent(object param)

@@ -17,9 +17,13 @@ namespace Flashy3.Views
 
         private async void MyCollectionView_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            // SelectionMode is Single, so only the first selected item matters; reselecting the
-            // same card raises no event.
-            await Launcher.OpenAsync(((Models.ReadingListModel)e.CurrentSelection.FirstOrDefault()).Link);
+            // SelectionMode is Single, so only the first selected item matters. The selection is
+            // cleared so the same card can be tapped again; clearing raises this event with none.
+            var item = (Models.ReadingListModel)e.CurrentSelection.FirstOrDefault();
+            if (item == null)
+                return;
+            MyCollectionView.SelectedItem = null;
+            await Launcher.OpenAsync(item.Link);
         }
     }
 }
