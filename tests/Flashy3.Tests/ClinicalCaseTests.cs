@@ -65,6 +65,9 @@ namespace Flashy3.Tests
             Click("Case No. 1: Chest Pain");
             WaitForLine("[alert] Error: ");
             Assert.False(Find<Button>(match: b => b.Text == "Submit").IsEnabled);
+            // Closes the alert: one left open keeps xunit waiting on the dialog's async void when
+            // the alert opened as the page appeared on the test's thread.
+            Input("Ok");
         }
 
         /// <summary>Opens case 1 from Explore and waits until Submit is enabled (the questions have loaded).</summary>
