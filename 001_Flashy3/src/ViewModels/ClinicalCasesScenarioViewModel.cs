@@ -22,7 +22,7 @@ namespace Flashy3.ViewModels
     public class ClinicalCasesScenarioViewModel : BaseViewModel
     {
 
-        List<ClinicalCaseModel> _sublist1;
+        List<ClinicalCaseModel> _subsectionList;
         bool isbuttonenabled;
         bool showviewcell1;
         bool showviewcell2;
@@ -54,10 +54,10 @@ namespace Flashy3.ViewModels
 
         public List<ClinicalCaseModel> SubsectionList
         {
-            get { return _sublist1; }
+            get { return _subsectionList; }
             set
             {
-                _sublist1 = value;
+                _subsectionList = value;
                 OnPropertyChanged("SubsectionList");
             }
         }
@@ -159,9 +159,8 @@ namespace Flashy3.ViewModels
         {
             try
             {
-                string e = await ReadFully("clinicalcase1.json");
-                var hello = JsonConvert.DeserializeObject<List<ClinicalCaseModel>>(e);
-                SubsectionList = hello;
+                string json = await ReadFully("clinicalcase1.json");
+                SubsectionList = JsonConvert.DeserializeObject<List<ClinicalCaseModel>>(json);
                 IsButtonEnabled = true;
             }
             catch (Exception ex)
@@ -173,9 +172,8 @@ namespace Flashy3.ViewModels
         {
             try
             {
-                string e = await ReadFully("clinicalcase2.json");
-                var hello = JsonConvert.DeserializeObject<List<ClinicalCaseModel>>(e);
-                SubsectionList = hello;
+                string json = await ReadFully("clinicalcase2.json");
+                SubsectionList = JsonConvert.DeserializeObject<List<ClinicalCaseModel>>(json);
                 IsButtonEnabled = true;
             }
             catch (Exception ex)
@@ -187,9 +185,8 @@ namespace Flashy3.ViewModels
         {
             try
             {
-                string e = await ReadFully("clinicalcase3.json");
-                var hello = JsonConvert.DeserializeObject<List<ClinicalCaseModel>>(e);
-                SubsectionList = hello;
+                string json = await ReadFully("clinicalcase3.json");
+                SubsectionList = JsonConvert.DeserializeObject<List<ClinicalCaseModel>>(json);
                 IsButtonEnabled = true;
             }
             catch (Exception ex)
@@ -199,19 +196,19 @@ namespace Flashy3.ViewModels
         }
         //Stuff for Azure
 
-        public async Task<string> ReadFully(string blobUriAndSasToken)
+        public async Task<string> ReadFully(string blobName)
         {
             // Create the blob client from the blob URI
-            CloudClass hello = new CloudClass();
+            CloudClass cloudClass = new CloudClass();
 
             // The blob name is turned into a full URI by the helper, and the client reads that
             // single blob.
-            var containerClient = new BlobClient(new Uri(hello.GetBlobSasUri(blobUriAndSasToken)));
+            var blobClient = new BlobClient(new Uri(cloudClass.GetBlobSasUri(blobName)));
 
             // Reads the whole blob as text; disposing the reader also closes the download stream.
-            using (var ms1 = await containerClient.OpenReadAsync())
+            using (var stream = await blobClient.OpenReadAsync())
             {
-                using (System.IO.StreamReader reader = new System.IO.StreamReader(ms1))
+                using (StreamReader reader = new StreamReader(stream))
                 {
                     return reader.ReadToEnd();
                 }
@@ -255,140 +252,140 @@ namespace Flashy3.ViewModels
         {
             // Assumes a case has loaded and ItemPosition is inside the list; before that this
             // throws.
-            var hello = SubsectionList[ItemPosition]; //Get the specific item you working with
+            var question = SubsectionList[ItemPosition]; //Get the specific item you working with
             // Each of the four blocks finds which of Answer1 to Answer4 is the correct one. Within
             // a block, the chosen option's feedback cell is shown, and the colour is green only
             // when that choice is the option holding the correct answer (A for Answer1, B for
             // Answer2, C for Answer3, D for Answer4), otherwise red.
-            if(hello.IsCheckedA == true && hello.Answer1 == hello.CorrectAnswer) //logic to check for if a is checked for the first question
+            if(question.IsCheckedA == true && question.Answer1 == question.CorrectAnswer) //logic to check for if a is checked for the first question
             {
                 ShowViewCell1 = true;
                 ShowViewCell2 = false;
                 ShowViewCell3 = false;
                 ShowViewCell4 = false;
-                hello.myColor = Color.Green;
+                question.myColor = Color.Green;
             }
-            else if (hello.IsCheckedB == true && hello.Answer1 == hello.CorrectAnswer) //For B
+            else if (question.IsCheckedB == true && question.Answer1 == question.CorrectAnswer) //For B
             {
                 ShowViewCell1 = false;
                 ShowViewCell2 = true;
                 ShowViewCell3 = false;
                 ShowViewCell4 = false;
-                hello.myColor = Color.Red;
+                question.myColor = Color.Red;
             }
-            else if (hello.IsCheckedC == true && hello.Answer1 == hello.CorrectAnswer) //For C
+            else if (question.IsCheckedC == true && question.Answer1 == question.CorrectAnswer) //For C
             {
                 ShowViewCell1 = false;
                 ShowViewCell2 = false;
                 ShowViewCell3 = true;
                 ShowViewCell4 = false;
-                hello.myColor = Color.Red;
+                question.myColor = Color.Red;
             }
-            else if (hello.IsCheckedD == true && hello.Answer1 == hello.CorrectAnswer) //For D
+            else if (question.IsCheckedD == true && question.Answer1 == question.CorrectAnswer) //For D
             {
                 ShowViewCell1 = false;
                 ShowViewCell2 = false;
                 ShowViewCell3 = false;
                 ShowViewCell4 = true;
-                hello.myColor = Color.Red;
+                question.myColor = Color.Red;
             }
             // These blocks are separate if statements rather than else-ifs, so when several
             // answers equal CorrectAnswer the last matching block decides what is shown.
-            if(hello.IsCheckedA == true && hello.Answer2 == hello.CorrectAnswer) //Checking for A being true for Answer 2
+            if(question.IsCheckedA == true && question.Answer2 == question.CorrectAnswer) //Checking for A being true for Answer 2
             {
                 ShowViewCell1 = true;
                 ShowViewCell2 = false;
                 ShowViewCell3 = false;
                 ShowViewCell4 = false;
-                hello.myColor = Color.Red;
+                question.myColor = Color.Red;
             }
-            else if (hello.IsCheckedB == true && hello.Answer2 == hello.CorrectAnswer) //For B
+            else if (question.IsCheckedB == true && question.Answer2 == question.CorrectAnswer) //For B
             {
                 ShowViewCell1 = false;
                 ShowViewCell2 = true;
                 ShowViewCell3 = false;
                 ShowViewCell4 = false;
-                hello.myColor = Color.Green;
+                question.myColor = Color.Green;
             }
-            else if (hello.IsCheckedC == true && hello.Answer2 == hello.CorrectAnswer) //For C
+            else if (question.IsCheckedC == true && question.Answer2 == question.CorrectAnswer) //For C
             {
                 ShowViewCell1 = false;
                 ShowViewCell2 = false;
                 ShowViewCell3 = true;
                 ShowViewCell4 = false;
-                hello.myColor = Color.Red;
+                question.myColor = Color.Red;
             }
-            else if (hello.IsCheckedD == true && hello.Answer2 == hello.CorrectAnswer) //For D
+            else if (question.IsCheckedD == true && question.Answer2 == question.CorrectAnswer) //For D
             {
                 ShowViewCell1 = false;
                 ShowViewCell2 = false;
                 ShowViewCell3 = false;
                 ShowViewCell4 = true;
-                hello.myColor = Color.Red;
+                question.myColor = Color.Red;
             }
-            if (hello.IsCheckedA == true && hello.Answer3 == hello.CorrectAnswer) //Checking for A being true for Answer 3
+            if (question.IsCheckedA == true && question.Answer3 == question.CorrectAnswer) //Checking for A being true for Answer 3
             {
                 ShowViewCell1 = true;
                 ShowViewCell2 = false;
                 ShowViewCell3 = false;
                 ShowViewCell4 = false;
-                hello.myColor = Color.Red;
+                question.myColor = Color.Red;
             }
-            else if (hello.IsCheckedB == true && hello.Answer3 == hello.CorrectAnswer) //For B
+            else if (question.IsCheckedB == true && question.Answer3 == question.CorrectAnswer) //For B
             {
                 ShowViewCell1 = false;
                 ShowViewCell2 = true;
                 ShowViewCell3 = false;
                 ShowViewCell4 = false;
-                hello.myColor = Color.Red;
+                question.myColor = Color.Red;
             }
-            else if (hello.IsCheckedC == true && hello.Answer3 == hello.CorrectAnswer) //For C
+            else if (question.IsCheckedC == true && question.Answer3 == question.CorrectAnswer) //For C
             {
                 ShowViewCell1 = false;
                 ShowViewCell2 = false;
                 ShowViewCell3 = true;
                 ShowViewCell4 = false;
-                hello.myColor = Color.Green;
+                question.myColor = Color.Green;
             }
-            else if (hello.IsCheckedD == true && hello.Answer3 == hello.CorrectAnswer) //For D
+            else if (question.IsCheckedD == true && question.Answer3 == question.CorrectAnswer) //For D
             {
                 ShowViewCell1 = false;
                 ShowViewCell2 = false;
                 ShowViewCell3 = false;
                 ShowViewCell4 = true;
-                hello.myColor = Color.Red;
+                question.myColor = Color.Red;
             }
-            if (hello.IsCheckedA == true && hello.Answer4 == hello.CorrectAnswer) //Checking for A being true for Answer 4
+            if (question.IsCheckedA == true && question.Answer4 == question.CorrectAnswer) //Checking for A being true for Answer 4
             {
                 ShowViewCell1 = true;
                 ShowViewCell2 = false;
                 ShowViewCell3 = false;
                 ShowViewCell4 = false;
-                hello.myColor = Color.Red;
+                question.myColor = Color.Red;
             }
-            else if (hello.IsCheckedB == true && hello.Answer4 == hello.CorrectAnswer) //For B
+            else if (question.IsCheckedB == true && question.Answer4 == question.CorrectAnswer) //For B
             {
                 ShowViewCell1 = false;
                 ShowViewCell2 = true;
                 ShowViewCell3 = false;
                 ShowViewCell4 = false;
-                hello.myColor = Color.Red;
+                question.myColor = Color.Red;
             }
-            else if (hello.IsCheckedC == true && hello.Answer4 == hello.CorrectAnswer) //For C
+            else if (question.IsCheckedC == true && question.Answer4 == question.CorrectAnswer) //For C
             {
                 ShowViewCell1 = false;
                 ShowViewCell2 = false;
                 ShowViewCell3 = true;
                 ShowViewCell4 = false;
-                hello.myColor = Color.Red;
+                question.myColor = Color.Red;
             }
-            else if (hello.IsCheckedD == true && hello.Answer4 == hello.CorrectAnswer) //For D
+            else if (question.IsCheckedD == true && question.Answer4 == question.CorrectAnswer) //For D
             {
                 ShowViewCell1 = false;
                 ShowViewCell2 = false;
                 ShowViewCell3 = false;
                 ShowViewCell4 = true;
-                hello.myColor = Color.Green;
+                question.myColor = Color.Green;
             }
         }
         public async void ClickedEvent()
