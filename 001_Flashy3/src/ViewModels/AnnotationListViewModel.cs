@@ -92,14 +92,14 @@ namespace Flashy3.ViewModels
         /// </summary>
         private async void CallRefresh()
         {
-            List<UserFlashyStructure> hello = await App.Database.GetItemsAsync();
+            List<UserFlashyStructure> annotations = await App.Database.GetItemsAsync();
 
-            obsCollection = new ObservableCollection<UserFlashyStructure>(hello);
+            obsCollection = new ObservableCollection<UserFlashyStructure>(annotations);
 
         }
-        private async void TapCommandEvent(object obk)
+        private async void TapCommandEvent(object obj)
         {
-            await Shell.Current.GoToAsync($"chooseanimagepage");
+            await Shell.Current.GoToAsync("chooseanimagepage");
         }
         private async void DeleteAnnotationEvent(object param)
         {
@@ -114,11 +114,11 @@ namespace Flashy3.ViewModels
                 IsDeleteButtonEnabled = true;
                 // Captures the item before the dialog, so the item on screen when Delete was
                 // pressed is the one removed even if the carousel moves meanwhile.
-                var hello = obsCollection[ItemPosition];
+                var annotation = obsCollection[ItemPosition];
                 bool answer = await UserDialogs.Instance.ConfirmAsync("Are you sure you want to delete this annotation?", "Delete", "Ok", "Cancel", null);
                 if (answer)
                 {
-                    await App.Database.DeleteItemAsync(hello);
+                    await App.Database.DeleteItemAsync(annotation);
                     // Reloading replaces the collection, which resets ItemPosition to 0.
                     CallRefresh();
                 }
@@ -134,8 +134,8 @@ namespace Flashy3.ViewModels
             else
             {
                 IsDeleteButtonEnabled = true;
-                var hello = obsCollection[ItemPosition];
-                myOverallBytes = hello.FlashImageBytes;
+                var annotation = obsCollection[ItemPosition];
+                myOverallBytes = annotation.FlashImageBytes;
                 // Every share overwrites the same file name in app data, so only the most recent
                 // export stays on disk.
                 string filename = "annotation.jpg";

@@ -65,9 +65,9 @@ namespace Flashy3.ViewModels
             // The resource name is the default namespace plus folder and file name; renaming the
             // file or folder makes this stream null and the reader below throws. Disposing the
             // reader also closes the stream.
-            var settingstream = assembly.GetManifestResourceStream(resourceName);
+            var stream = assembly.GetManifestResourceStream(resourceName);
 
-            using (var reader = new StreamReader(settingstream))
+            using (var reader = new StreamReader(stream))
             {
                 string json = reader.ReadToEnd();
                 obsCollection = JsonConvert.DeserializeObject<ObservableCollection<InkingTemplatesModel>>(json);
