@@ -300,7 +300,6 @@ namespace Flashy3
             resources.Add("MaterialFontFamily", materialFontFamily);
 
             SetValue(Xamarin.Forms.PlatformConfiguration.WindowsSpecific.Application.ImageDirectoryProperty, "Assets");
-            Resources = resources;
         }
 
         private static Setter DynamicSetter(BindableProperty property, string key)

@@ -50,10 +50,7 @@ namespace Flashy3.ViewModels
                 if (File.Exists(FileSystem.AppDataDirectory + "/favourites.json"))
                 {
                     var myJsonString = File.ReadAllText(FileSystem.AppDataDirectory + "/favourites.json");
-                    ObservableCollection<SubsectionModel> _FavouritesList1 = new ObservableCollection<SubsectionModel>();
-                    _FavouritesList1 = JsonConvert.DeserializeObject<ObservableCollection<SubsectionModel>>(myJsonString);
-
-                    FavouritesList = _FavouritesList1;
+                    FavouritesList = JsonConvert.DeserializeObject<ObservableCollection<SubsectionModel>>(myJsonString);
 
                     // Sorts in place by Number, after assignment, so the bound list shows notes in
                     // number order.

@@ -350,8 +350,6 @@ namespace Flashy3.ViewModels
 
 						UserDialogs.Instance.Toast("Added to Favourites");
 						FavesImageSource = ImageSource.FromFile("favesyes.png");
-
-						FavesImageSource = ImageSource.FromFile("favesyes.png");
 					}
 					else
 					{

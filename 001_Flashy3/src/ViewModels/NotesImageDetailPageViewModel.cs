@@ -23,7 +23,7 @@ namespace Flashy3.ViewModels
 			set
 			{
 				// An unknown Id leaves mySubsection null, and the next line then throws.
-				mySubsection = (SubsectionObsCollectionClass.subsectionList.FirstOrDefault(m => m.Id == Uri.UnescapeDataString(value)));
+				mySubsection = SubsectionObsCollectionClass.subsectionList.FirstOrDefault(m => m.Id == Uri.UnescapeDataString(value));
 
 				CloudClass cloudClassObj = new CloudClass();
 				myImageString = cloudClassObj.GetBlobSasUri(mySubsection.ImageString);

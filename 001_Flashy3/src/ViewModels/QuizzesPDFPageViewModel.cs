@@ -44,8 +44,7 @@ namespace Flashy3.ViewModels
 				{
 					try
 					{
-						Stream myproperPdfStream = await DownloadPdfStream(cloudClassObj.GetBlobSasUri(PdfDocumentStream));
-						PdfDocumentStreamProper = myproperPdfStream;
+						PdfDocumentStreamProper = await DownloadPdfStream(cloudClassObj.GetBlobSasUri(PdfDocumentStream));
 					}
 					catch (Exception ex)
 					{
@@ -64,8 +63,7 @@ namespace Flashy3.ViewModels
 		private async Task<Stream> DownloadPdfStream(String URL)
 		{
 			System.Net.WebClient wc = new System.Net.WebClient();
-			Uri url = new Uri(URL);
-			return await wc.OpenReadTaskAsync(url);
+			return await wc.OpenReadTaskAsync(new Uri(URL));
 		}
 
 		private string _PageTitle;
