@@ -15,7 +15,7 @@ namespace Flashy3.Droid
             var intent = new Intent(Intent.ActionSend);
             // Html.FromHtml(string, flags) only exists from API 24 (N); older devices must use the
             // flagless overload, which behaves like ModeLegacy.
-            if((int)Build.VERSION.SdkInt >= (int)Android.OS.BuildVersionCodes.N)
+            if(Build.VERSION.SdkInt >= BuildVersionCodes.N)
             {
                 intent.SetType("text/html");
                 intent.PutExtra(Intent.ExtraText, Html.FromHtml(descriptCombined, FromHtmlOptions.ModeLegacy));
