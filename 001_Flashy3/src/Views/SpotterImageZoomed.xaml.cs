@@ -10,16 +10,15 @@ namespace Flashy3.Views
     public partial class SpotterImageZoomed : PopupPage
 	{
         /// <summary>
-        /// The string is a blob name, not a binding context; it is turned into a signed URI for the
-        /// image.
+        /// Shows the named blob's image, through a signed URI.
         /// </summary>
-        public SpotterImageZoomed(String bindingContext)
+        public SpotterImageZoomed(String blobName)
         {
 			InitializeComponent();
 
 			Helpers.CloudClass cloudClass = new Helpers.CloudClass();
 
-			myImage.Source = cloudClass.GetBlobSasUri(bindingContext); 
+			myImage.Source = cloudClass.GetBlobSasUri(blobName); 
 		}
 
         /// <summary>
